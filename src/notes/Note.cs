@@ -53,7 +53,7 @@ namespace notes
                 sr.Close();
                 // output the buffer
                 if (i > 3 )
-                    name = new string(buffer).Trim();
+                    name = new string(buffer, 0, i).Trim();
             } catch (Exception) {
                 name = fInfo.Name;
             }

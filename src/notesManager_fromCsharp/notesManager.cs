@@ -154,12 +154,12 @@ namespace notes
 
             try
             {
-                if (Directory.Exists(Environment.CurrentDirectory + "\\" + "savedNotes") == false)
-                    Directory.CreateDirectory(Environment.CurrentDirectory + "\\" + "savedNotes");
+                if (Directory.Exists(Path.Combine(Environment.CurrentDirectory, "savedNotes")) == false)
+                    Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "savedNotes"));
 
-                log.add("Watchpath: " + Environment.CurrentDirectory + "\\" + "savedNotes", logPriority.Standard);
+                log.add("Watchpath: " + Path.Combine(Environment.CurrentDirectory, "savedNotes"), logPriority.Standard);
 
-                saveFilesWatcher.Path = Environment.CurrentDirectory + "\\" + "savedNotes";
+                saveFilesWatcher.Path = Path.Combine(Environment.CurrentDirectory, "savedNotes");
                 saveFilesWatcher.InternalBufferSize = 16384; //16KB
                 saveFilesWatcher.EnableRaisingEvents = true;
             }
@@ -553,7 +553,7 @@ namespace notes
 
                     Process grepProc = new Process();
                     grepProc.StartInfo.FileName = "grep";
-                    grepProc.StartInfo.Arguments = "-l -E -e \"" + grepPattern + "\" savedNotes\\*";
+                    grepProc.StartInfo.Arguments = "-l -E -e \"" + grepPattern + "\" -r savedNotes";
                     grepProc.StartInfo.CreateNoWindow = true;
                     grepProc.StartInfo.UseShellExecute = false;
                     grepProc.StartInfo.RedirectStandardOutput = true;
@@ -751,7 +751,7 @@ namespace notes
         {
             try
             {
-                string basefName = "savedNotes\\" + DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss") + ".";
+                string basefName = "savedNotes" + Path.DirectorySeparatorChar + DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss") + ".";
                 string bestFName = "";
                 //seek a new name
                 for (int i = 0; i < 255; ++i)
@@ -1044,7 +1044,7 @@ namespace notes
                             continue;
                         }
 
-                        File.Copy(f, "savedNotes\\" + dInfo.Name);
+                        File.Copy(f, Path.Combine("savedNotes", dInfo.Name));
                     }
                     catch (Exception ex)
                     {
@@ -1089,7 +1089,7 @@ namespace notes
 
             //look for new notes if they exist and were not inserted by event notification
 
-            var notes = Directory.GetFiles("savedNotes");
+            var notes = Directory.GetFiles("savedNotes", "*.txt");
 
             foreach (string f in notes)
             {

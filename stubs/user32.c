@@ -1,0 +1,39 @@
+/* Stand-in for Windows' user32.dll, built as libuser32.so so that the program's
+ * DllImport("user32.dll") calls run under Mono. Only the called functions are here:
+ * there are no global hotkeys, no foreground switching and no window placement. */
+#include <string.h>
+#include <unistd.h>
+
+typedef struct { int x, y; } POINT;
+typedef struct { int left, top, right, bottom; } RECT;
+typedef struct {
+    unsigned int length, flags, showCmd;
+    POINT ptMinPosition, ptMaxPosition;
+    RECT rcNormalPosition;
+} WINDOWPLACEMENT;
+
+int SetProcessDPIAware(void) { return 1; }
+int SetForegroundWindow(void *hWnd) { return 1; }
+int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk) { return 1; }
+int UnregisterHotKey(void *hWnd, int id) { return 1; }
+long SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam) { return 0; }
+
+/* any non-zero handle: the foreground window is always one of this process */
+void *GetForegroundWindow(void) { return (void *)1; }
+
+int GetWindowThreadProcessId(void *hWnd, int *processId)
+{
+    if (processId)
+        *processId = (int)getpid();
+    return 1;
+}
+
+int GetWindowPlacement(void *hWnd, WINDOWPLACEMENT *placement)
+{
+    memset(placement, 0, sizeof(*placement));
+    placement->length = sizeof(*placement);
+    placement->showCmd = 1; /* SW_SHOWNORMAL */
+    return 1;
+}
+
+int SetWindowPlacement(void *hWnd, const WINDOWPLACEMENT *placement) { return 1; }
