@@ -696,6 +696,7 @@ namespace notes
             else
             {
                 searchStatus.Text = "Search \"" + searchText.Text + "\" found @ " + status.ToString();
+                editorText.Select(status, searchText.Text.Length); //Mono's Find does not select the match
                 editorText.ScrollToCaret();
             }
 

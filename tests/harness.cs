@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -29,7 +30,7 @@ namespace notes.Tests
 
         protected harness()
         {
-            Directory.CreateDirectory(Path.Combine(folder, "savedNotes"));
+            Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
             typeof(settings).TypeInitializer.Invoke(null, null);
             typeof(log).GetField("logEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -46,6 +47,7 @@ namespace notes.Tests
         protected string note(string name, string text)
         {
             string path = Path.Combine(folder, "savedNotes", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
             return path;
         }
@@ -63,6 +65,57 @@ namespace notes.Tests
         protected ListViewItem item(string title)
         {
             return get<ListView>(manager, "notesListview").Items.Cast<ListViewItem>().First(i => i.Text == title);
+        }
+
+        // selects just the note with this title in the list
+        protected note select(string title)
+        {
+            ListView list = get<ListView>(manager, "notesListview");
+            list.SelectedItems.Clear();
+            item(title).Selected = true;
+            return (note)item(title).Tag;
+        }
+
+        // opens the note with this title as the list's "Open" does, and waits for its editor
+        protected editor open(string title)
+        {
+            note n = select(title);
+            manager.openNotes();
+            waitFor(() => n.editorWindow != null && n.editorWindow.Visible);
+            return n.editorWindow;
+        }
+
+        // a program in the working folder that writes the arguments it was started with to <name>.args
+        protected string recorder(string name)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllText(path, "#!/bin/sh\necho \"$@\" > \"$0.args\"\n");
+            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            return path;
+        }
+
+        protected string recorded(string name)
+        {
+            string path = Path.Combine(folder, name + ".args");
+            waitFor(() => File.Exists(path) && File.ReadAllText(path).Length > 0);
+            return File.ReadAllText(path).Trim();
+        }
+
+        // answers the next modal dialog, such as a confirmation, with this result
+        protected static void answer(DialogResult result)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    dialog.DialogResult = result;
+                }
+            };
+            timer.Start();
         }
 
         protected IEnumerable<T> openForms<T>() where T : Form
@@ -123,7 +176,7 @@ namespace notes.Tests
             foreach (Form f in openForms<Form>())
                 if (f != manager)
                     f.Dispose();
-            if (manager != null)
+            if (manager != null && manager.IsDisposed == false)
             {
                 manager.forceExit = true;
                 manager.Close();
