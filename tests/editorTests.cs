@@ -9,19 +9,27 @@ namespace notes.Tests
 {
     public class editorTests : harness
     {
+        string path;
+
         RichTextBox text(editor e)
         {
             return get<RichTextBox>(e, "editorText");
         }
 
+        // a manager with one note, "Some note", open in its editor
+        editor startWith(string contents)
+        {
+            path = note("a.txt", contents);
+            start();
+            return open("Some note");
+        }
+
         [Fact]
         public void openShowsTheNoteWithItsTitleSizeAndCreatedDate()
         {
-            string path = note("a.txt", "Some note\nhttp://example.com\n");
-            start();
             settings.linkifyURLs = false;
 
-            editor e = open("Some note");
+            editor e = startWith("Some note\nhttp://example.com\n");
 
             Assert.Equal("Some note - Note Editor", e.Text);
             Assert.Equal("Some note\nhttp://example.com\n", text(e).Text);
@@ -36,9 +44,7 @@ namespace notes.Tests
         [Fact]
         public void typingIsSavedAndTheListFollows()
         {
-            string path = note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
 
             text(e).Text = "Renamed note\nwith more text";
             Assert.True(get<Timer>(e, "saveTimer").Enabled);
@@ -57,9 +63,7 @@ namespace notes.Tests
         [Fact]
         public void placementAndCaretAreKeptForTheNextOpen()
         {
-            string path = note("a.txt", "Some note\nwith a second line");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note\nwith a second line");
             text(e).Select(4, 0);
 
             e.Close();
@@ -76,9 +80,7 @@ namespace notes.Tests
         [Fact]
         public void saveToCopiesTheNoteToTheChosenFile()
         {
-            note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
             SaveFileDialog dialog = get<SaveFileDialog>(e, "saveFileDialog");
             dialog.InitialDirectory = folder;
             Timer accept = new Timer();
@@ -98,9 +100,7 @@ namespace notes.Tests
         [Fact]
         public void deleteEmptiesAndClosesTheEditorAndTheNoteGoes()
         {
-            string path = note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
 
             answer(DialogResult.No);
             key(e, "editor_KeyDown", Keys.Control | Keys.D);
@@ -116,10 +116,8 @@ namespace notes.Tests
         [Fact]
         public void openExternallyClosesTheEditorAndStartsTheExternalEditor()
         {
-            string path = note("a.txt", "Some note");
-            start();
             settings.externalEditor = recorder("myEditor");
-            editor e = open("Some note");
+            editor e = startWith("Some note");
             text(e).AppendText(" edited");
 
             key(e, "editor_KeyDown", Keys.Control | Keys.O);
@@ -132,9 +130,7 @@ namespace notes.Tests
         [Fact]
         public void findSearchesBothWaysWithCaseAndOrigin()
         {
-            note("a.txt", "Some note\none Two one two");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note\none Two one two");
             TextBox search = get<TextBox>(e, "searchText");
             Label status = get<Label>(e, "searchStatus");
 
@@ -174,9 +170,7 @@ namespace notes.Tests
         [Fact]
         public void textMenuEditsAndTogglesTopMost()
         {
-            note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
 
             call(e, "clearToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal("", text(e).Text);
@@ -191,9 +185,7 @@ namespace notes.Tests
         [Fact]
         public void droppedFilesInsertTheirPathsAndDroppedTextItself()
         {
-            note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
             text(e).Select(0, 0);
 
             DataObject files = new DataObject(DataFormats.FileDrop, new[] { "/tmp/one.txt", "/tmp/two.png" });
@@ -207,9 +199,7 @@ namespace notes.Tests
         [Fact]
         public void aNarrowWindowFoldsTheLinksIntoTheCommandMenu()
         {
-            note("a.txt", "Some note");
-            start();
-            editor e = open("Some note");
+            editor e = startWith("Some note");
             LinkLabel commands = get<LinkLabel>(e, "commandMenu");
             Assert.False(commands.Visible);
 
