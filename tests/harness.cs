@@ -85,6 +85,11 @@ namespace notes.Tests
             return n.editorWindow;
         }
 
+        protected string[] logLines()
+        {
+            return get<ListBox>(manager.logger, "logList").Items.Cast<logItem>().Select(i => i.message).ToArray();
+        }
+
         // a program in the working folder that writes the arguments it was started with to <name>.args
         protected string recorder(string name)
         {

@@ -7,11 +7,6 @@ namespace notes.Tests
 {
     public class logTests : harness
     {
-        string[] logLines()
-        {
-            return get<ListBox>(manager.logger, "logList").Items.Cast<logItem>().Select(i => i.message).ToArray();
-        }
-
         [Fact]
         public void logLinesShowInTheStatusLabelAndTheLogWindow()
         {

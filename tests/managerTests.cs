@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -234,7 +233,7 @@ namespace notes.Tests
             Assert.Equal("Dropped note", File.ReadAllText(Path.Combine("savedNotes", "dropped.txt")));
             Assert.Equal(2, notePaths().Length);
             Assert.Contains(notePaths(), p => File.ReadAllText(p) == "Dropped words");
-            Assert.Contains("not a .txt file: " + other, get<Label>(manager, "lastLog").Text + string.Join("\n", logLines()));
+            Assert.Contains("Error: dragged file is not a .txt file: " + other + " (.png)", logLines());
             waitFor(() => titles().Contains("Dropped note") && titles().Contains("Dropped words"));
         }
 
@@ -359,11 +358,6 @@ namespace notes.Tests
 
             key(manager, "notesManager_KeyDown", Keys.Escape);
             Assert.True(manager.IsDisposed);
-        }
-
-        string[] logLines()
-        {
-            return get<ListBox>(manager.logger, "logList").Items.Cast<logItem>().Select(i => i.message).ToArray();
         }
     }
 }

@@ -7,11 +7,9 @@ namespace notes
     public class logForm : Form
     {
         private ListBox logList;
-        public notesManager parentForm;
 
-        public logForm(notesManager parentToSet)
+        public logForm(notesManager parentForm)
         {
-            parentForm = parentToSet;
             InitializeComponent();
             this.Icon = Cliver.IconRoutines.HostIcon;
             this.CreateHandle(); // entries from worker threads are handed to this window's thread
