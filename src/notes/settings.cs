@@ -25,15 +25,10 @@ namespace notes
         public static long   sortColumn = 0;
         public static long   sortDirection = 0;
 
-        static FieldInfo[] fields()
-        {
-            return typeof(settings).GetFields(BindingFlags.Public | BindingFlags.Static);
-        }
-
         public static void save(string filepath, string header)
         {
             StringBuilder sb = new StringBuilder(header);
-            foreach (FieldInfo field in fields())
+            foreach (FieldInfo field in typeof(settings).GetFields(BindingFlags.Public | BindingFlags.Static))
                 sb.AppendLine(field.Name + "=" + Convert.ToString(field.GetValue(null), CultureInfo.InvariantCulture));
 
             File.WriteAllText(filepath, sb.ToString());
