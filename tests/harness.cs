@@ -32,8 +32,14 @@ namespace notes.Tests
         {
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
-            typeof(settings).TypeInitializer.Invoke(null, null);
+            defaultSettings();
             typeof(log).GetField("logEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        // the settings as a new process has them, before any file is read
+        protected static void defaultSettings()
+        {
+            typeof(settings).TypeInitializer.Invoke(null, null);
         }
 
         protected notesManager start()
@@ -70,10 +76,10 @@ namespace notes.Tests
         // selects just the note with this title in the list
         protected note select(string title)
         {
-            ListView list = get<ListView>(manager, "notesListview");
-            list.SelectedItems.Clear();
-            item(title).Selected = true;
-            return (note)item(title).Tag;
+            get<ListView>(manager, "notesListview").SelectedItems.Clear();
+            ListViewItem chosen = item(title);
+            chosen.Selected = true;
+            return (note)chosen.Tag;
         }
 
         // opens the note with this title as the list's "Open" does, and waits for its editor

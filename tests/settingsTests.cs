@@ -32,7 +32,7 @@ namespace notes.Tests
 
             manager.forceExit = true;
             manager.Close();
-            typeof(settings).TypeInitializer.Invoke(null, null);
+            defaultSettings();
             start();
             Assert.True(settings.hideOnClose);
             Assert.False(settings.confirmDeletions);
@@ -58,7 +58,7 @@ namespace notes.Tests
             call(form, "cancleBtn_Click", null, EventArgs.Empty);
             Assert.Equal(saved, File.ReadAllText("notesManager_settings.ini"));
 
-            typeof(settings).TypeInitializer.Invoke(null, null);
+            defaultSettings();
             new settingsForm(manager).loadSettings();
             Assert.Equal(family + "; 13.5", settings.font);
             Assert.True(settings.allowFocusStealing);
@@ -69,7 +69,7 @@ namespace notes.Tests
             Assert.Equal("(Default .txt Editor)", settings.externalEditor);
 
             File.WriteAllText("notesManager_settings.ini", saved.Replace("sortColumn=2", "sortColumn=two"));
-            typeof(settings).TypeInitializer.Invoke(null, null);
+            defaultSettings();
             new settingsForm(manager).loadSettings();
             Assert.Equal("Microsoft Sans Serif; 8.25", settings.font);
             Assert.Equal(0, settings.sortColumn);
