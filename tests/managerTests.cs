@@ -332,9 +332,16 @@ namespace notes.Tests
             waitFor(() => titles().Contains("Added note"));
             Assert.Contains("Added note: Added note", get<System.Text.StringBuilder>(manager, "notifyStringB").ToString());
 
+            get<ListView>(manager, "notesListview").Columns[0].Width = 321;
             call(manager, "exitToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.True(manager.IsDisposed);
-            Assert.Matches("winPlacementBinString=[A-Za-z0-9+/]{20,}=*", File.ReadAllText("notesManager_settings.ini"));
+            string ini = File.ReadAllText("notesManager_settings.ini");
+            Assert.Matches("winPlacementBinString=[A-Za-z0-9+/]{20,}=*", ini);
+            Assert.Matches("columnSizes=321 [0-9]+ [0-9]+ [0-9]+", ini);
+
+            defaultSettings();
+            start();
+            Assert.Equal(321, get<ListView>(manager, "notesListview").Columns[0].Width);
         }
 
         [Fact]

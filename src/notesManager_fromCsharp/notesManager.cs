@@ -278,6 +278,7 @@ namespace notes
                 //save the form window geometry
                 NativeMethods.GetWindowPlacement(this.Handle, out winPlacement);
                 settings.winPlacementBinString = utility.winPlacementToString(winPlacement);
+                settings.columnSizes = string.Join(" ", notesListview.Columns.Cast<ColumnHeader>().Select(c => c.Width));
 
                 //save our overall settings to disk
                 currentSettings.saveSettings();
