@@ -156,8 +156,9 @@ namespace notes
             try
             {
                 ourNote.lastInternalSave = DateTime.Now;
+                string text = File.ReadAllText(ourNote.fInfo.FullName);
                 editorText.Clear();
-                editorText.AppendText(File.ReadAllText(ourNote.fInfo.FullName));
+                editorText.AppendText(text);
             }
             catch (Exception ex)
             {
@@ -243,7 +244,7 @@ namespace notes
         private void saveNote()
         {
             saveFile();
-            saveFileDialog.FileName = this.Text + ".txt";
+            saveFileDialog.FileName = ourNote.name + ".txt";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
@@ -593,7 +594,7 @@ namespace notes
 
         public void showCommandMenu()
         {
-            Point p = this.Location;
+            Point p = this.PointToScreen(Point.Empty);
 
             p.X = p.X + commandMenu.Location.X;
             p.Y = p.Y + +commandMenu.Location.Y;

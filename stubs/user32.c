@@ -1,6 +1,6 @@
 /* Stand-in for Windows' user32.dll, built as libuser32.so so that the program's
  * DllImport("user32.dll") calls run under Mono. Only the called functions are here:
- * there are no global hotkeys, no foreground switching and no window placement. */
+ * hotkeys never fire, and there is no foreground switching and no window placement. */
 #include <string.h>
 #include <unistd.h>
 
@@ -14,8 +14,32 @@ typedef struct {
 
 int SetProcessDPIAware(void) { return 1; }
 int SetForegroundWindow(void *hWnd) { return 1; }
-int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk) { return 1; }
-int UnregisterHotKey(void *hWnd, int id) { return 1; }
+/* hotkeys never fire, but as on Windows an id registers once for a window until it is unregistered */
+static struct { void *hWnd; int id; } hotKeys[64];
+static int hotKeyCount;
+
+int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk)
+{
+    for (int i = 0; i < hotKeyCount; i++)
+        if (hotKeys[i].hWnd == hWnd && hotKeys[i].id == id)
+            return 0;
+    if (hotKeyCount == 64)
+        return 0;
+    hotKeys[hotKeyCount].hWnd = hWnd;
+    hotKeys[hotKeyCount++].id = id;
+    return 1;
+}
+
+int UnregisterHotKey(void *hWnd, int id)
+{
+    for (int i = 0; i < hotKeyCount; i++)
+        if (hotKeys[i].hWnd == hWnd && hotKeys[i].id == id)
+        {
+            hotKeys[i] = hotKeys[--hotKeyCount];
+            return 1;
+        }
+    return 0;
+}
 long SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam) { return 0; }
 
 /* any non-zero handle: the foreground window is always one of this process */

@@ -94,7 +94,7 @@ namespace notes.Tests
 
             key(e, "editor_KeyDown", Keys.Control | Keys.S);
 
-            Assert.Equal("Some note", File.ReadAllText(Path.Combine(folder, "Some note - Note Editor.txt")));
+            Assert.Equal("Some note", File.ReadAllText(Path.Combine(folder, "Some note.txt")));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -280,6 +281,12 @@ namespace notes.Tests
             call(manager, "saveFilesWatcher_Changed", watcher, new FileSystemEventArgs(WatcherChangeTypes.Changed, savedNotes, "a.txt"));
             Assert.Equal("Open note\nchanged", text.Text);
 
+            // a note that can't be read just now keeps its text in the editor
+            ((note)item("Open note").Tag).lastInternalSave = DateTime.Now.AddSeconds(-3);
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                call(manager, "saveFilesWatcher_Changed", watcher, new FileSystemEventArgs(WatcherChangeTypes.Changed, savedNotes, "a.txt"));
+            Assert.Equal("Open note\nchanged", text.Text);
+
             // a note first seen changed, then created, is added once
             note("b.txt", "New note");
             call(manager, "saveFilesWatcher_Changed", watcher, new FileSystemEventArgs(WatcherChangeTypes.Changed, savedNotes, "b.txt"));
@@ -307,6 +314,14 @@ namespace notes.Tests
             pump(300);
             Assert.Equal(new[] { "Missed note" }, titles());
             Assert.True(((note)item("Missed note").Tag).changeNotification);
+
+            // a note the watcher adds while the poll runs is listed once
+            string raced = note("raced.txt", "Raced note");
+            DoWorkEventArgs work = new DoWorkEventArgs(null);
+            call(manager, "backgroundPoller_DoWork", null, work);
+            call(manager, "saveFilesWatcher_Created", null, new FileSystemEventArgs(WatcherChangeTypes.Created, Path.GetDirectoryName(raced), "raced.txt"));
+            call(manager, "backgroundPoller_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(work.Result, null, false));
+            Assert.Equal(1, titles().Count(t => t == "Raced note"));
         }
 
         [Fact]

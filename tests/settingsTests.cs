@@ -111,6 +111,12 @@ namespace notes.Tests
             Assert.Equal((long)(Keys.Control | Keys.Alt | Keys.N), settings.controlHotKey);
             Assert.Equal((long)(Keys.Shift | Keys.D5), settings.newNoteHotKey);
 
+            // a changed hotkey takes the place of the one registered before
+            settings.debugMode = true;
+            key(form, "controlKeyBox_KeyDown", Keys.Control | Keys.Alt | Keys.M);
+            ok(form);
+            Assert.Equal("Hotkey results: True True", logLines().Last(l => l.StartsWith("Hotkey results")));
+
             call(form, "clearNMH_Click", null, EventArgs.Empty);
             ok(form);
             Assert.Equal(0, settings.controlHotKey);
@@ -119,6 +125,7 @@ namespace notes.Tests
             Assert.Equal((byte)'N', settingsForm.CharCodeFromKeys(Keys.Control | Keys.Alt | Keys.N));
             Assert.Equal((byte)'5', settingsForm.CharCodeFromKeys(Keys.Shift | Keys.D5));
             Assert.Equal((byte)'Q', settingsForm.CharCodeFromKeys(Keys.Q));
+            Assert.Equal((byte)Keys.F12, settingsForm.CharCodeFromKeys(Keys.Control | Keys.F12));
             Assert.Equal(0x1 | 0x2 | 0x4 | 0x8, settingsForm.Win32ModifiersFromKeys(Keys.Alt | Keys.Control | Keys.Shift | Keys.LWin));
             Assert.Equal(0, settingsForm.Win32ModifiersFromKeys(Keys.Q));
 

@@ -377,6 +377,11 @@ namespace notes
                 //we cannot do cross thread operations on the UI from here, I think
                 //so try to invoke a delegate which will do work for us...
                 string commandLine = reader.ReadLine();
+                if (commandLine == null) //the client closed without sending a line
+                {
+                    pipeServer.Disconnect();
+                    continue;
+                }
 
                 if (commandLine.Trim().Length == 0)
                 {
@@ -410,7 +415,7 @@ namespace notes
 
         public void processCommandLine(string commandLine)
         {
-            if (commandLine.ToLower().IndexOf("-someCommand ") != -1)
+            if (commandLine.ToLower().IndexOf("-somecommand ") != -1)
             {
             }
         }
@@ -452,7 +457,7 @@ namespace notes
                 e.Handled = true;
             }
 
-            if (e.KeyCode == (Keys.F | Keys.Control))
+            if (e.KeyData == (Keys.F | Keys.Control))
             {
                 listFilterText.Focus();
                 e.Handled = true;
@@ -564,6 +569,7 @@ namespace notes
                     grepProc.WaitForExit(999);
                     string grepOutput =  grepProc.StandardOutput.ReadToEnd();
                     string grepErrors = grepProc.StandardError.ReadToEnd();
+                    grepProc.Close();
 
                     //put output into a quick lookup
                     Dictionary<string, bool> grepPass = new Dictionary<string, bool>();
@@ -1119,6 +1125,9 @@ namespace notes
             {
                 foreach (note thisNote in (List<note>)e.Result)
                 {
+                    if (noteList.ContainsKey(thisNote.fInfo.Name)) //the watcher added it meanwhile
+                        continue;
+
                     //setup fields
                     thisNote.id = noteCounter;
                     ++noteCounter;

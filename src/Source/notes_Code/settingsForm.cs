@@ -94,7 +94,7 @@ namespace notes
             }
         }
 
-        // Obtain a character code from a Keys hotkey
+        // Obtain a character code from a Keys hotkey (the virtual key code for keys other than letters and digits)
         public static byte CharCodeFromKeys(Keys k)
         {
             byte code = 0;
@@ -106,6 +106,10 @@ namespace notes
             else if (k.ToString().Length > 3 && k.ToString()[0] == 'D' && k.ToString()[2] == ',')
             {
                 code = (byte)k.ToString()[1];
+            }
+            else
+            {
+                code = (byte)(k & Keys.KeyCode);
             }
 
             return code;
@@ -128,7 +132,7 @@ namespace notes
             {
                 modifiers += ModAlt;
             }
-            if ((k & Keys.LWin) == Keys.LWin)
+            if ((k & Keys.KeyCode) == Keys.LWin)
             {
                 modifiers += ModWin;
             }
@@ -163,6 +167,7 @@ namespace notes
             {
             	if(settings.controlHotKey != 0)
             	{
+		            UnregisterHotKey(parentForm.Handle, HOTKEY_ID_CONTROL);
 		            control = RegisterHotKey(parentForm.Handle, HOTKEY_ID_CONTROL, 
 		            	Win32ModifiersFromKeys((Keys)(int)settings.controlHotKey),
 		            	CharCodeFromKeys((Keys)(int)settings.controlHotKey));
@@ -170,6 +175,7 @@ namespace notes
 	            
 	            if(settings.newNoteHotKey != 0)
 	            {
+		            UnregisterHotKey(parentForm.Handle, HOTKEY_ID_NEWNOTE);
 		            newNote = RegisterHotKey(parentForm.Handle, HOTKEY_ID_NEWNOTE, 
 		            	Win32ModifiersFromKeys((Keys)(int)settings.newNoteHotKey),
 		            	CharCodeFromKeys((Keys)(int)settings.newNoteHotKey));
