@@ -18,12 +18,17 @@ int SetForegroundWindow(void *hWnd) { return 1; }
 static struct { void *hWnd; int id; } hotKeys[64];
 static int hotKeyCount;
 
-int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk)
+static int hotKeyIndex(void *hWnd, int id)
 {
     for (int i = 0; i < hotKeyCount; i++)
         if (hotKeys[i].hWnd == hWnd && hotKeys[i].id == id)
-            return 0;
-    if (hotKeyCount == 64)
+            return i;
+    return -1;
+}
+
+int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk)
+{
+    if (hotKeyIndex(hWnd, id) >= 0 || hotKeyCount == 64)
         return 0;
     hotKeys[hotKeyCount].hWnd = hWnd;
     hotKeys[hotKeyCount++].id = id;
@@ -32,13 +37,11 @@ int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk)
 
 int UnregisterHotKey(void *hWnd, int id)
 {
-    for (int i = 0; i < hotKeyCount; i++)
-        if (hotKeys[i].hWnd == hWnd && hotKeys[i].id == id)
-        {
-            hotKeys[i] = hotKeys[--hotKeyCount];
-            return 1;
-        }
-    return 0;
+    int i = hotKeyIndex(hWnd, id);
+    if (i < 0)
+        return 0;
+    hotKeys[i] = hotKeys[--hotKeyCount];
+    return 1;
 }
 long SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam) { return 0; }
 
