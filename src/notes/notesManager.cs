@@ -320,7 +320,7 @@ namespace notes
                 return false;
 
             int processID = -1;
-            int result = GetWindowThreadProcessId(hWnd, out processID);
+            GetWindowThreadProcessId(hWnd, out processID);
 
             if (Process.GetCurrentProcess().Id == processID)
                 return true;
@@ -814,9 +814,8 @@ namespace notes
             if (File.Exists(settings.externalEditor) == true)
                 externalSet = true;
 
-            foreach (var nextItem in notesListview.SelectedItems)
+            foreach (ListViewItem item in notesListview.SelectedItems)
             {
-                ListViewItem item = (ListViewItem)nextItem;
                 note ourNote = (note)item.Tag;
 
                 // no special casing for automatically shutting down note editor
