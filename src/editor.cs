@@ -69,7 +69,7 @@ namespace notes
 
         public editor()
         {
-            loadFinished = false; ;
+            loadFinished = false;
             InitializeComponent();
             lastSave = lastClosed = DateTime.Now;
         }
@@ -181,7 +181,7 @@ namespace notes
             try
             {
                 ourNote.lastInternalSave = DateTime.Now;
-                File.WriteAllText(ourNote.fInfo.FullName, editorText.Text.ToString());
+                File.WriteAllText(ourNote.fInfo.FullName, editorText.Text);
             }
             catch (Exception ex)
             {
@@ -249,7 +249,7 @@ namespace notes
             {
                 try
                 {
-                    log.add("Copying: " + ourNote.fInfo.FullName.ToString() + " to " + saveFileDialog.FileName, logPriority.Debug);
+                    log.add("Copying: " + ourNote.fInfo.FullName + " to " + saveFileDialog.FileName, logPriority.Debug);
                     File.Copy(ourNote.fInfo.FullName, saveFileDialog.FileName, true);
                 }
                 catch (Exception ex)
@@ -597,7 +597,7 @@ namespace notes
             Point p = this.PointToScreen(Point.Empty);
 
             p.X = p.X + commandMenu.Location.X;
-            p.Y = p.Y + +commandMenu.Location.Y;
+            p.Y = p.Y + commandMenu.Location.Y;
 
             commandMenuStrip.Show(p);
         }
